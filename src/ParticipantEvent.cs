@@ -1,6 +1,7 @@
 using dalrimex.Infrastructure.DomainEvent;
 using MediatR;
 using System;
+using InvitationStatus = dalrimex.ApplicationEvent.Participant.Enums.ParticipantInvitationStatus;
 namespace dalrimex.ApplicationEvent.Participant;
 
 public static class ParticipantEvent

@@ -1,0 +1,8 @@
+using dalrimex.ApplicationEvent.Participant.Enums;
+
+namespace dalrimex.ApplicationEvent.Participant.Contracts;
+
+public interface IInvitationStatus
+{
+    ParticipantInvitationStatus InvitationStatus { get; }
+}

@@ -1,0 +1,9 @@
+namespace dalrimex.ApplicationEvent.Participant.Enums;
+
+public enum ParticipantInvitationStatus
+{
+    NotInvited,
+    Invited,
+    Accepted,
+    Declined,
+}
