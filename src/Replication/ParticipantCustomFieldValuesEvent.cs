@@ -9,7 +9,7 @@ namespace dalrimex.ApplicationEvent.Participant.Replication;
 #pragma warning disable SA1649 // File name should match first type name
 
 /// <summary>
-/// Event message that helps keep datans in sync for replication purposes.<br/>
+/// Event message that helps keep data in sync for replication purposes.<br/>
 /// <br/>
 /// DATA CHANGES FROM EAF ARE PUBLISHED AS MESSAGES IN THE MESSAGE BROKER<br/>
 /// THESE MESSAGES ARE CONSUMED BY SERVICES (E.G. DATA REPLICATION SERVICE) AND CONVERTED TO COMMANDS
@@ -56,7 +56,7 @@ public static class ParticipantCustomFieldValuesEvent
         public Guid Id { get; set; }
 
         /// <summary>
-        /// Get & Sets the dictionary of custom field ids whoes custom values are been removed.
+        /// Get & Sets the collection of custom field ids whose custom values have been removed.
         /// </summary>
         public ICollection<Guid> CustomFieldIds { get; set; } = new List<Guid>();
     };
